@@ -1,0 +1,7 @@
+namespace CrossWebView.Core.Configuration;
+
+public class LogOption
+{
+    public string Url { get; set; } = "";
+    public string Project { get; set; } = "";
+}

@@ -1,0 +1,3 @@
+namespace CrossWebView.Core.JavascriptBinding;
+
+public record BridgeData(string key, object? value);
