@@ -176,8 +176,9 @@ public partial class MainWindow
         else
         {
             //Dynamic add settings is very expensive
-            var settingsProperty = new SettingsProperty(data.key)
+            var settingsProperty = new SettingsProperty(WpfProperties.Default.Properties["hosts"]!)
             {
+                Name = data.key,
                 DefaultValue = data.value.ToJson()
             };
             WpfProperties.Default.Properties.Add(settingsProperty);
