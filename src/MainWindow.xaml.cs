@@ -163,8 +163,13 @@ public partial class MainWindow
 
     private object? GetProperty(BridgeData data)
     {
+        if (WpfProperties.Default.Properties[data.key] == null)
+        {
+            WpfProperties.Default.Properties.Add(new SettingsProperty(WpfProperties.Default.Properties["hosts"]!) { Name = data.key });
+        }
+
         var value = WpfProperties.Default[data.key] as string;
-        return JsonSerializer.Deserialize<object>(value);
+        return string.IsNullOrEmpty(value) ? null : JsonSerializer.Deserialize<object>(value);
     }
 
     private void SetProperty(BridgeData data)
@@ -182,6 +187,7 @@ public partial class MainWindow
                 DefaultValue = data.value.ToJson()
             };
             WpfProperties.Default.Properties.Add(settingsProperty);
+            WpfProperties.Default[data.key] = data.value.ToJson();
         }
 
         WpfProperties.Default.Save();
