@@ -19,7 +19,7 @@ using CrossWebView.Core.JavascriptBinding;
 using CrossWebView.ProfileResources;
 using CrossWebView.WPF.Browser;
 
-using IgniterOptions = Microsoft.Extensions.Options.IOptions<CrossWebView.Core.Configuration.StartupOption>;
+using Microsoft.Extensions.Options;
 
 namespace CrossWebView.WPF;
 
@@ -27,7 +27,7 @@ public partial class MainWindow
 {
     private readonly LineHelper _lineHelper;
     private readonly LogHelper _logHelper;
-    private readonly IgniterOptions _settings;
+    private readonly IOptions<StartupOption> _settings;
 
 
     public static readonly DependencyProperty LaunchImageProperty =
@@ -39,7 +39,7 @@ public partial class MainWindow
         set => SetValue(LaunchImageProperty, value);
     }
 
-    public MainWindow(IgniterOptions settings, LineHelper lineHelper, LogHelper logHelper)
+    public MainWindow(IOptions<StartupOption> settings, LineHelper lineHelper, LogHelper logHelper)
     {
         _lineHelper = lineHelper;
         _logHelper = logHelper;
