@@ -25,7 +25,7 @@ public partial class App
 
         InitializeConfiguration();
         var globalSetting = Configuration.Get<GlobalSetting>();
-        cefInit(globalSetting);
+        InitializeCef(globalSetting);
         
         var services = new ServiceCollection();
         ConfigureServices(services);
@@ -36,7 +36,7 @@ public partial class App
         mainWindow.Show();
     }
 
-    private void cefInit(GlobalSetting globalSetting)
+    private void InitializeCef(GlobalSetting globalSetting)
     {
         AppContext.SetSwitch("Switch.System.Windows.Input.Stylus.EnablePointerSupport", true);
         
