@@ -87,9 +87,7 @@ public partial class App
         var globalSetting = Configuration.Get<GlobalSetting>();
         var startupOption = globalSetting.StartupOption;
 
-        var rootHosts = startupOption.Hosts.ToList();
-
-        var lineHelper = new LineHelper(JsonSerializer.Deserialize<List<string>>(WpfProperties.Default.hosts)!.Union(rootHosts),
+        var lineHelper = new LineHelper(JsonSerializer.Deserialize<List<string>>(WpfProperties.Default.hosts)!.Union(startupOption.Hosts),
             startupOption.PingPongTestingTimeoutSeconds);
         services.AddSingleton(lineHelper);
 

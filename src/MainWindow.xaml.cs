@@ -48,10 +48,8 @@ public partial class MainWindow
         InitializeComponent();
         HookJavascriptCallbackToBrowser();
 
-        var title = Assembly.GetEntryAssembly().GetCustomAttributes<BuildPropertyAttribute>().First(prop => prop.Name == "ProductName")
+        Window.Title = Assembly.GetEntryAssembly().GetCustomAttributes<BuildPropertyAttribute>().First(prop => prop.Name == "ProductName")
             .Value;
-        
-        Window.Title = title;
         WindowStartupLocation = WindowStartupLocation.CenterScreen;
     }
 
