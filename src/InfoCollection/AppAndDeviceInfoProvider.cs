@@ -2,8 +2,6 @@ using System.Reflection;
 using CrossWebView.Core;
 using SystemInfoLibrary.OperatingSystem;
 
-using OperatingSystemInfo = SystemInfoLibrary.OperatingSystem.OperatingSystemInfo;
-
 namespace CrossWebView.WPF.InfoCollection;
 
 public class AppAndDeviceInfoProvider : IAppAndDeviceInfoProvider
